@@ -63,6 +63,10 @@ public class UIRootManger : MonoBehaviour
         initCoins = int.Parse(TimeTextMesh.text);
         // Snapshot of the stored lives at level start; HealthManger shows this value.
         HealthVariable = PlayerPrefs.GetInt("lifeManager");
+        // A level starts with no end screen shown yet and no win or loss left from the last one.
+        PlayerPrefs.SetInt("firstTime", 0);
+        numberSet.youWin = false;
+        numberSet.youLose = false;
     }
     void Update()
     {
@@ -131,9 +135,9 @@ public class UIRootManger : MonoBehaviour
             }
         }
 
-        // The stored "firstTime" flag makes the end screens fire only once. Whichever of win, lose
-        // or time-out comes first sets it to 1, and after that all three are skipped. Nothing here
-        // clears it back to 0.
+        // The stored "firstTime" flag makes the end screens fire only once a level. Whichever of
+        // win, lose or time-out comes first sets it to 1, and after that all three are skipped
+        // until Start clears it for the next level.
         if (numberSet.youWin && PlayerPrefs.GetInt("firstTime")==0)
         {
             PlayerPrefs.SetInt("firstTime", 1);

@@ -9,11 +9,10 @@ public class menuTest: MonoBehaviour {
     public GUITexture showAchivments;
     public GUITexture playButton;
     /// <summary>
-    /// These two values are copied once when the component is created, and Update never reads the
-    /// manager again.
+    /// These two read the manager's current state each time.
     /// </summary>
-    bool standBy = GameManager.Instance.Authenticating;
-    bool authenticated = GameManager.Instance.Authenticated;
+    bool standBy { get { return GameManager.Instance.Authenticating; } }
+    bool authenticated { get { return GameManager.Instance.Authenticated; } }
     /// <summary>
     /// Static, so the automatic sign-in runs only on the first Start in this process, even across
     /// scene reloads.
