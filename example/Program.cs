@@ -26,7 +26,7 @@ public static class Program
         MadLevel.currentLevelName = MadLevel.levelNames[0];
         Engine.AddScene("logo", Logo);
         Engine.AddScene("SplashScene", Splash);
-        Engine.AddScene("Store", () => Store(true));
+        Engine.AddScene("Store", () => { Camera(); Store(true); });
         Engine.AddScene("MENU", Menu);
         Engine.AddScene("Help", Help);
         Engine.AddScene("levelScene", Level);
@@ -120,7 +120,6 @@ public static class Program
     /// <summary>The store: its own scene with the first page shown, or hidden over a level.</summary>
     static StoreManager Store(bool shown)
     {
-        if (shown) Camera();
         StoreManager store = Blank("Store").AddComponent<StoreManager>();
         store.clockFreeze = Blank("clock freeze", shown);
         store.EnemiesFreeze = Blank("enemies freeze", false);
