@@ -176,8 +176,7 @@ namespace UnityEngine
         /// <summary>Finds the collider of an active object whose unit square around its position holds the point.</summary>
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance)
         {
-            GameObject hit = Engine.objects.FirstOrDefault(o => o.GetComponent<Collider2D>() != null && Holds(o, origin));
-            return new RaycastHit2D { collider = hit == null ? null : hit.GetComponent<Collider2D>() };
+            return new RaycastHit2D { collider = Engine.objects.Where(o => Holds(o, origin)).Select(o => o.GetComponent<Collider2D>()).FirstOrDefault(c => c != null) };
         }
 
         internal static bool Holds(GameObject o, Vector2 point)
