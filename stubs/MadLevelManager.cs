@@ -43,11 +43,6 @@ namespace MadLevelManager
             Set(levelName, property, enabled);
         }
 
-        public static void SetLevelBoolean(string levelName, string key, bool value)
-        {
-            Set(levelName, "boolean " + key, value);
-        }
-
         static void Set(string levelName, string key, bool value)
         {
             PlayerPrefs.SetInt(levelName + ": " + key, value ? 1 : 0);

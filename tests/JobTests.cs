@@ -138,8 +138,8 @@ public class JobTests
         Assert.True(Shown("DefeatScreen"));
         Assert.False(Shown("VictroyScreen"));
         Assert.Equal(1, PlayerPrefs.GetInt("lifeManager"));
-        // The icons show the lives counted at the level's start.
-        Assert.True(Shown("lose_Health_2"));
+        // The icons show the lives left after the loss.
+        Assert.True(Shown("lose_Health_1"));
         Assert.Equal(1, Logged("game over ad INTERSTITIAL_ONE"));
     }
 
@@ -366,8 +366,8 @@ public class JobTests
         }
         Assert.False(Shown("WinTwoStar") || Shown("WinThreeStar"));
         Assert.Equal(new[] { 1, 1, 1 }, new[] { "star_1", "star_2", "star_3" }.Select(star => PlayerPrefs.GetInt("Level 1: " + star)));
-        Assert.Equal(new[] { 1, 1, -1 }, new[] { "star_1", "boolean star_2", "star_3" }.Select(star => PlayerPrefs.GetInt("Level 2: " + star, -1)));
-        Assert.Equal(new[] { 1, -1, -1 }, new[] { "boolean star_1", "star_1", "star_2" }.Select(star => PlayerPrefs.GetInt("Level 3: " + star, -1)));
+        Assert.Equal(new[] { 1, 1, -1 }, new[] { "star_1", "star_2", "star_3" }.Select(star => PlayerPrefs.GetInt("Level 2: " + star, -1)));
+        Assert.Equal(new[] { 1, -1, -1 }, new[] { "star_1", "star_2", "star_3" }.Select(star => PlayerPrefs.GetInt("Level 3: " + star, -1)));
         Assert.Equal(0, PlayerPrefs.GetInt("Level 4: locked", 1));
     }
 }

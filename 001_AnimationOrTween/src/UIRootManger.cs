@@ -61,7 +61,7 @@ public class UIRootManger : MonoBehaviour
         // The number shown in TimeTextMesh at level start is the baseline for the star ratio in
         // ShowVictroy. It has to parse as an integer, or Start throws.
         initCoins = int.Parse(TimeTextMesh.text);
-        // Snapshot of the stored lives at level start; HealthManger shows this value.
+        // The stored lives at level start, which HealthManger shows; ShowDefeat reads them again.
         HealthVariable = PlayerPrefs.GetInt("lifeManager");
         // A level starts with no end screen shown yet and no win or loss left from the last one.
         PlayerPrefs.SetInt("firstTime", 0);
@@ -208,7 +208,7 @@ public class UIRootManger : MonoBehaviour
             WinOneStar.SetActive(false);
 
             MadLevelManager.MadLevelProfile.SetPropertyEnabled(MadLevelManager.MadLevel.currentLevelName, "star_1", true);
-            MadLevelManager.MadLevelProfile.SetLevelBoolean(MadLevelManager.MadLevel.currentLevelName, "star_2", true);
+            MadLevelManager.MadLevelProfile.SetPropertyEnabled(MadLevelManager.MadLevel.currentLevelName, "star_2", true);
         }
 
         else if (initCoins / gameFinishCoins > 2)
@@ -217,7 +217,7 @@ public class UIRootManger : MonoBehaviour
             WinThreeStar.SetActive(false);
             WinTwoStar.SetActive(false);
             WinOneStar.SetActive(true);
-            MadLevelManager.MadLevelProfile.SetLevelBoolean(MadLevelManager.MadLevel.currentLevelName, "star_1", true);
+            MadLevelManager.MadLevelProfile.SetPropertyEnabled(MadLevelManager.MadLevel.currentLevelName, "star_1", true);
 
         }
         VictroyScreen.SetActive(true);
@@ -234,6 +234,7 @@ public class UIRootManger : MonoBehaviour
     {
 		// A defeat takes one stored life before the screen is shown.
 		PlayerPrefs.SetInt ("lifeManager", PlayerPrefs.GetInt ("lifeManager") - 1);
+		HealthVariable = PlayerPrefs.GetInt ("lifeManager");
         DefeatScreen.SetActive(true);
 		Debug.Log ("health"+HealthVariable);
 		HealthManger ();

@@ -87,7 +87,9 @@ public class splashScrren : MonoBehaviour {
 			if (Title.transform.position.y > title_init.y || Title.transform.position.y == title_init.y) {
 				Title.transform.Translate (Vector3.down * Time.deltaTime * speed);
 			}
-        // Every coroutine started waits 5 seconds, then requests the music and begins polling.
+        // Only the first coroutine started goes on: it waits 5 seconds, then requests the music and
+        // begins polling.
+        if (loading++ > 0) yield break;
         yield return new WaitForSeconds(5f);
         MusicPlayer.mp.Play(MusicPlayer.mp.GameBG);
         while(true)
