@@ -65,13 +65,11 @@ public class StoreManager : MonoBehaviour
         if (Input.GetMouseButtonUp(0))
         {
 
-            Vector3 screenPos = Input.mousePosition;
-
-            Ray ray = Camera.main.ScreenPointToRay(screenPos);
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 
             // The 2D ray starts at the touch point and runs along the camera's forward axis, so it
             // picks the collider under the finger within 100 units.
-            RaycastHit2D hit = Physics2D.Raycast(ray.origin, (Vector2)Camera.main.transform.forward, 100.0F);
+            RaycastHit2D hit = Physics2D.Raycast(ray.origin, Camera.main.transform.forward, 100.0F);
 
 
             if (hit.collider != null)

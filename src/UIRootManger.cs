@@ -74,12 +74,10 @@ public class UIRootManger : MonoBehaviour
         // can't also press a button.
         if (Input.GetMouseButtonUp(0) && !tutorial.tutorialMode)
         {
-            Vector3 screenPos = Input.mousePosition;
 
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 
-            Ray ray = Camera.main.ScreenPointToRay(screenPos);
-
-            RaycastHit2D hit = Physics2D.Raycast(ray.origin, (Vector2)Camera.main.transform.forward, 100.0F);
+            RaycastHit2D hit = Physics2D.Raycast(ray.origin, Camera.main.transform.forward, 100.0F);
             if (hit.collider != null)
             {
                 if (hit.collider.gameObject.tag == "Pause_Button")

@@ -26,11 +26,9 @@ public class helpManager : MonoBehaviour
     {
         if (Input.GetMouseButtonUp(0))
         {
-            Vector3 screenPos = Input.mousePosition;
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 
-            Ray ray = Camera.main.ScreenPointToRay(screenPos);
-
-            RaycastHit2D hit = Physics2D.Raycast(ray.origin, (Vector2)Camera.main.transform.forward, 100.0F);
+            RaycastHit2D hit = Physics2D.Raycast(ray.origin, Camera.main.transform.forward, 100.0F);
 
 
             if (hit.collider != null)

@@ -95,9 +95,7 @@ public class splashScrren : MonoBehaviour {
         while(true)
         {           
             // This polls every half second until the HTTP work reports done, then loads MENU.
-            bool isLoaded = ncObj.isHttpDone();
-            
-            if(isLoaded==true)
+            if(ncObj.isHttpDone())
             {
                 Application.LoadLevel("MENU");
                 NeocortexData.Neocortex.onMainMenuG(NeocortexData.Neocortex.AdPlacement.CROSS_PROMO);
