@@ -9,7 +9,7 @@ public class OtherAI : MonoBehaviour
 
     void Awake()
     {
-        UIRootManger.instance = this;
+        UIRootManger.MyOtherAI = this;
         numberSet.MyOtherAI = this;
     }
 }

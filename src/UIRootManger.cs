@@ -13,7 +13,7 @@ public class UIRootManger : MonoBehaviour
     public GameObject WinOneStar;
     public GameObject WinTwoStar;
     public GameObject WinThreeStar;
-    public static OtherAI instance;
+    public static OtherAI MyOtherAI;
     public static TimeUpdate MYTimeUpdate;
     public static VirusPackage MyVirusPackage;
 
@@ -107,7 +107,7 @@ public class UIRootManger : MonoBehaviour
                     {
                         Debug.Log("Other_freeze");
                         mySpecialPower.DecrementCoins(25);
-                        instance.FreezeOthers = true;
+                        MyOtherAI.FreezeOthers = true;
                     }
                 }
                 else if (hit.collider.gameObject.tag == "time_freeze")

@@ -7,7 +7,7 @@ public class numberSet : MonoBehaviour {
 	public GameObject GUIGameObject;
 	public GameObject Num_Circle;
 
-	private GameObject[] FindAll;
+	private GameObject[] FindAllFree;
 	private GameObject[] FindAllOther;
 	private GameObject[] findAllPlayer;
 
@@ -83,7 +83,7 @@ public class numberSet : MonoBehaviour {
 	/// </summary>
 	void gameFinish ()
 	{
-		FindAll = GameObject.FindGameObjectsWithTag ("free");
+		FindAllFree = GameObject.FindGameObjectsWithTag ("free");
 		FindAllOther = GameObject.FindGameObjectsWithTag ("other");
 		findAllPlayer = GameObject.FindGameObjectsWithTag ("player");
 

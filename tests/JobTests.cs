@@ -184,7 +184,7 @@ public class JobTests
             Run("tap " + priced[0]);
             Assert.Equal(int.Parse(priced[1]), PlayerPrefs.GetInt("totalCoins"));
         }
-        Assert.False(UIRootManger.instance.FreezeOthers);
+        Assert.False(UIRootManger.MyOtherAI.FreezeOthers);
         Assert.False(UIRootManger.MYTimeUpdate.FreezeMe);
         Assert.False(VirusPackage.superPower);
         // The level's buttons and its life display each play the tap.
